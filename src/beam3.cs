@@ -1,0 +1,28 @@
+using UnityEngine;
+
+[System.Serializable]
+public class beam3 : MonoBehaviour{
+
+	private int a;
+	
+	public virtual void Update(){
+	  // This beam only flips at random each frame and never changes scale. The 180 is a raw
+	  // quaternion component.
+	  a = Random.Range(0,2);
+	  int sw1 = a;
+		  if(sw1==0){
+		  int tmp = 180;
+		  Quaternion temp = transform.rotation;
+		  temp.z=tmp;
+		  transform.rotation=temp;
+		  }else if(sw1==1){
+		  int tmp = 0;
+		  Quaternion temp = transform.rotation;
+		  temp.z=tmp;
+		  transform.rotation=temp;
+		  }
+		  
+	}
+	
+	public virtual void Main(){}
+}
