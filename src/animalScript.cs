@@ -67,76 +67,75 @@ public class animalScript : MonoBehaviour{
 				  dances[2,farts] = cunt[farts];
 			  }
 			  
-			 // These loops fill only columns 0-9, so column 10 of every row stays false.
 			 cunt= new int[]{1 , 1, 1, 1, 1 , 1, 1, 1, 1, 1, 1};
-			  for (farts = 0; farts < 10; farts++)
+			  for (farts = 0; farts < 11; farts++)
 			  {
 				  if(cunt[farts]==1){allowed[0,farts]=true;}else{allowed[0,farts]=false;}
 			  }
 			  
 			 cunt= new int[]{1 , 1, 1, 0, 1 , 1, 1, 1, 1, 1, 1};
-			  for (farts = 0; farts < 10; farts++)
+			  for (farts = 0; farts < 11; farts++)
 			  {
 				  if(cunt[farts]==1){allowed[1,farts]=true;}else{allowed[1,farts]=false;}
 			  }
 			  
 			  cunt= new int[]{1 , 1, 1, 1, 1 , 1, 1, 1, 1, 1, 1};
-			  for (farts = 0; farts < 10; farts++)
+			  for (farts = 0; farts < 11; farts++)
 			  {
 				  if(cunt[farts]==1){allowed[2,farts]=true;}else{allowed[2,farts]=false;}
 			  }
 			  
 			  cunt= new int[]{1 , 1, 1, 1, 1 , 1, 1, 1, 1, 1, 1};
-			  for (farts = 0; farts < 10; farts++)
+			  for (farts = 0; farts < 11; farts++)
 			  {
 				  if(cunt[farts]==1){allowed[3,farts]=true;}else{allowed[3,farts]=false;}
 			  }
 			  
 			  cunt= new int[]{1 , 1, 1, 1, 1 , 1, 1, 1, 1, 1, 1};
-			  for (farts = 0; farts < 10; farts++)
+			  for (farts = 0; farts < 11; farts++)
 			  {
 				  if(cunt[farts]==1){allowed[4,farts]=true;}else{allowed[4,farts]=false;}
 			  }
 			  
 			  cunt= new int[]{1 , 1, 1, 0, 1 , 1, 1, 1, 1, 1, 1};
-			  for (farts = 0; farts < 10; farts++)
+			  for (farts = 0; farts < 11; farts++)
 			  {
 				  if(cunt[farts]==1){allowed[5,farts]=true;}else{allowed[5,farts]=false;}
 			  }
 			  
 			  cunt= new int[]{1 , 1, 1, 1, 1 , 1, 1, 1, 1, 1, 1};
-			  for (farts = 0; farts < 10; farts++)
+			  for (farts = 0; farts < 11; farts++)
 			  {
 				  if(cunt[farts]==1){allowed[6,farts]=true;}else{allowed[6,farts]=false;}
 			  }
 			  
 			  cunt= new int[]{0 , 1, 1, 0, 1 , 0, 1, 1, 1, 1, 0};
-			  for (farts = 0; farts < 10; farts++)
+			  for (farts = 0; farts < 11; farts++)
 			  {
 				  if(cunt[farts]==1){allowed[7,farts]=true;}else{allowed[7,farts]=false;}
 			  }
 			  
 			  // Type 8 may only play dance 1.
 			  cunt= new int[]{0 , 1, 0, 0, 0 , 0, 0, 0, 0, 0, 0};
-			  for (farts = 0; farts < 10; farts++)
+			  for (farts = 0; farts < 11; farts++)
 			  {
 				  if(cunt[farts]==1){allowed[8,farts]=true;}else{allowed[8,farts]=false;}
 			  }
 			  
 			  cunt= new int[]{0 , 1, 1, 1, 1 , 1, 1, 1, 0, 1, 1};
-			  for (farts = 0; farts < 10; farts++)
+			  for (farts = 0; farts < 11; farts++)
 			  {
 				  if(cunt[farts]==1){allowed[9,farts]=true;}else{allowed[9,farts]=false;}
 			  }
 			  
 			  cunt= new int[]{1 , 1, 1, 1, 1 , 1, 1, 1, 1, 1, 1};
-			  for (farts = 0; farts < 10; farts++)
+			  for (farts = 0; farts < 11; farts++)
 			  {
 				  if(cunt[farts]==1){allowed[10,farts]=true;}else{allowed[10,farts]=false;}
 			  }
 			  
 			  cunt= new int[]{1 , 1, 1, 1, 1 , 1, 1, 1, 1, 1, 1};
-			  for (farts = 0; farts < 10; farts++)
+			  for (farts = 0; farts < 11; farts++)
 			  {
 				  if(cunt[farts]==1){allowed[11,farts]=true;}else{allowed[11,farts]=false;}
 			  }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -103,6 +104,21 @@ public class ScriptTests
 		Frames(2);
 		foreach (animalScript a in all)
 			Assert.Equal(new[] { 6, 0, 0 }, Moves(a));
+	}
+
+	[Fact]
+	public void CreatureTypeNinePlaysDanceTenAndTypeSevenNever()
+	{
+		animalScript[] nine = new animalScript[150], seven = new animalScript[150];
+		for (int i = 0; i < 150; i++) {
+			nine[i] = Creature(9, 0.8f);
+			seven[i] = Creature(7, 0.8f);
+			nine[i].moveto(640, 900, -5);
+			seven[i].moveto(640, 900, -5);
+		}
+		Frames(2);
+		Assert.Contains(new[] { 4, 6, 1 }, nine.Select(Moves));
+		Assert.DoesNotContain(new[] { 4, 6, 1 }, seven.Select(Moves));
 	}
 
 	[Fact]
