@@ -31,6 +31,7 @@ public bool expand;
 		plop=true;
 		y=yy;
 		type=t;
+		gameObject.renderer.enabled = true;
 		minsk=false;
 		expand=false;
 	}
@@ -44,6 +45,7 @@ public bool expand;
 		x=xx;
 		// Type 34 marks food, which slides on both axes to its cell in Update.
 		type=34;
+		gameObject.renderer.enabled = true;
 		minsk=false;
 		expand=false;
 	}

@@ -7,6 +7,7 @@ public class ghostscript : MonoBehaviour
 	public bool gotten;
 	public int x;
 	public int y;
+	private GameObject mysparkle;
 	public GameObject sparkle;
 	public GameObject plopp;
 	private bool spark;
@@ -28,14 +29,15 @@ public class ghostscript : MonoBehaviour
 		plop = true;
 		y = yy;
 		x = xx;
+		gameObject.renderer.enabled = true;
 
 	}
 
 	public void boom()
 	{
 		plop = false;
-		sparkle = Instantiate (plopp, new Vector3 (transform.position.x + 64, transform.position.y + 64, -5), Quaternion.identity) as GameObject;
-		sparkle.renderer.sortingLayerName = "fx";
+		mysparkle = Instantiate (plopp, new Vector3 (transform.position.x + 64, transform.position.y + 64, -5), Quaternion.identity) as GameObject;
+		mysparkle.renderer.sortingLayerName = "fx";
 		gameObject.renderer.enabled = false;
 	}
 	
@@ -48,12 +50,12 @@ public class ghostscript : MonoBehaviour
 			if (spark) {
 				transform.position = new Vector3 (transform.position.x, transform.position.y, -5);
 		
-				// The prefab in sparkle is replaced by its clone here, so a later Destroy removes
-				// the clone, not the prefab.
-				sparkle = Instantiate (sparkle, new Vector3 (transform.position.x, transform.position.y, 4), Quaternion.identity) as GameObject;
+				// The clone is kept in mysparkle, so a later Destroy removes the clone and the
+				// prefab in sparkle stays for the next collection.
+				mysparkle = Instantiate (sparkle, new Vector3 (transform.position.x, transform.position.y, 4), Quaternion.identity) as GameObject;
 				spark = false;
-				sparkle.transform.parent = transform;
-				sparkle.transform.localPosition = new Vector3 (64, 64);
+				mysparkle.transform.parent = transform;
+				mysparkle.transform.localPosition = new Vector3 (64, 64);
 				transform.localScale = new Vector3 (1.2f, transform.localScale.y, transform.localScale.z);
 				transform.localScale = new Vector3 (transform.localScale.x, 1.2f, transform.localScale.z);
 				LeanTween.move (gameObject, new Vector3[] {
@@ -64,14 +66,14 @@ public class ghostscript : MonoBehaviour
 				}, 1.8f);
 
 				gameObject.renderer.sortingLayerName = "fx";
-				sparkle.renderer.sortingLayerName = "fx";
+				mysparkle.renderer.sortingLayerName = "fx";
 			}
 
 			// The tween ends at y 1400, so crossing 1380 means it is nearly off screen. plop makes
 			// the burst fire only once.
 			if (transform.position.y > 1380) {		
 				if (plop) {
-					Destroy (sparkle);
+					Destroy (mysparkle);
 					boom ();
 				}
 			}

@@ -221,6 +221,8 @@ public class ScriptTests
 		Assert.Equal("fx", pop.renderer.sortingLayerName);
 		Assert.False(ball.renderer.enabled);
 		Assert.True(ball.killme);
+		ball.initiate(3, 1);
+		Assert.True(ball.renderer.enabled);
 	}
 
 	[Fact]
@@ -263,12 +265,19 @@ public class ScriptTests
 		Assert.NotNull(ghost.transform.FindChild("sparkle(Clone)"));
 		Assert.True(ghost.renderer.enabled);
 		Frames(20);
+		GameObject pop = (GameObject)typeof(ghostscript).GetField("mysparkle", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ghost);
 		Assert.Null(ghost.transform.FindChild("sparkle(Clone)"));
-		Assert.Equal("plopp(Clone)", ghost.sparkle.name);
-		Assert.Equal("fx", ghost.sparkle.renderer.sortingLayerName);
-		Assert.True(ghost.sparkle.transform.position.y > 1380 + 64);
-		Assert.Equal(-5, ghost.sparkle.transform.position.z);
+		Assert.Equal("plopp(Clone)", pop.name);
+		Assert.Equal("fx", pop.renderer.sortingLayerName);
+		Assert.True(pop.transform.position.y > 1380 + 64);
+		Assert.Equal(-5, pop.transform.position.z);
 		Assert.False(ghost.renderer.enabled);
+		ghost.moveto(2, 4);
+		Assert.True(ghost.renderer.enabled);
+		Frames(60);
+		ghost.gotten = true;
+		Frames(1);
+		Assert.NotNull(ghost.transform.FindChild("sparkle(Clone)"));
 	}
 
 	[Fact]
