@@ -8,20 +8,20 @@ using UnityEngine;
 public class animalScript : MonoBehaviour{
 	private bool more = true;
 	public bool getme;
-	private int asshole;
+	private int reroll;
 	private int roundcounter;
 	/// <summary>
 	/// Each row is a body part (0 body, 1 tail, 2 head). Each column is a dance, holding that
 	/// part's animator move code.
 	/// </summary>
 	private int[,] dances = new int[3,11];
-	private int[] cunt;
+	private int[] row;
 	/// <summary>
 	/// The row is the creature type (mytype) and the column is a dance. It tells whether that type
 	/// may play that dance.
 	/// </summary>
 	private bool[,] allowed = new bool[12,11];
-	private int farts;
+	private int column;
 	private int next;
  public int mytype;
 	
@@ -49,95 +49,95 @@ public class animalScript : MonoBehaviour{
 		}
 		
 		
-		cunt= new int[]{0 , 6, 1, 2, 0 , 3, 0, 4, 0, 5, 4};
-			  for (farts = 0; farts < 11; farts++)
+		row= new int[]{0 , 6, 1, 2, 0 , 3, 0, 4, 0, 5, 4};
+			  for (column = 0; column < 11; column++)
 			  {
-				  dances[0,farts] = cunt[farts];
+				  dances[0,column] = row[column];
 			  }
 		
-		cunt= new int[]{0 , 0, 1, 3, 1 , 3, 0, 1, 6, 0, 6};
-			  for (farts = 0; farts < 11; farts++)
+		row= new int[]{0 , 0, 1, 3, 1 , 3, 0, 1, 6, 0, 6};
+			  for (column = 0; column < 11; column++)
 			  {
-				  dances[1,farts] = cunt[farts];
+				  dances[1,column] = row[column];
 			  }
 		
-		cunt= new int[]{0 , 0, 1, 0, 2 , 4, 2, 6, 0, 4, 1};
-			  for (farts = 0; farts < 11; farts++)
+		row= new int[]{0 , 0, 1, 0, 2 , 4, 2, 6, 0, 4, 1};
+			  for (column = 0; column < 11; column++)
 			  {
-				  dances[2,farts] = cunt[farts];
+				  dances[2,column] = row[column];
 			  }
 			  
-			 cunt= new int[]{1 , 1, 1, 1, 1 , 1, 1, 1, 1, 1, 1};
-			  for (farts = 0; farts < 11; farts++)
+			 row= new int[]{1 , 1, 1, 1, 1 , 1, 1, 1, 1, 1, 1};
+			  for (column = 0; column < 11; column++)
 			  {
-				  if(cunt[farts]==1){allowed[0,farts]=true;}else{allowed[0,farts]=false;}
+				  if(row[column]==1){allowed[0,column]=true;}else{allowed[0,column]=false;}
 			  }
 			  
-			 cunt= new int[]{1 , 1, 1, 0, 1 , 1, 1, 1, 1, 1, 1};
-			  for (farts = 0; farts < 11; farts++)
+			 row= new int[]{1 , 1, 1, 0, 1 , 1, 1, 1, 1, 1, 1};
+			  for (column = 0; column < 11; column++)
 			  {
-				  if(cunt[farts]==1){allowed[1,farts]=true;}else{allowed[1,farts]=false;}
+				  if(row[column]==1){allowed[1,column]=true;}else{allowed[1,column]=false;}
 			  }
 			  
-			  cunt= new int[]{1 , 1, 1, 1, 1 , 1, 1, 1, 1, 1, 1};
-			  for (farts = 0; farts < 11; farts++)
+			  row= new int[]{1 , 1, 1, 1, 1 , 1, 1, 1, 1, 1, 1};
+			  for (column = 0; column < 11; column++)
 			  {
-				  if(cunt[farts]==1){allowed[2,farts]=true;}else{allowed[2,farts]=false;}
+				  if(row[column]==1){allowed[2,column]=true;}else{allowed[2,column]=false;}
 			  }
 			  
-			  cunt= new int[]{1 , 1, 1, 1, 1 , 1, 1, 1, 1, 1, 1};
-			  for (farts = 0; farts < 11; farts++)
+			  row= new int[]{1 , 1, 1, 1, 1 , 1, 1, 1, 1, 1, 1};
+			  for (column = 0; column < 11; column++)
 			  {
-				  if(cunt[farts]==1){allowed[3,farts]=true;}else{allowed[3,farts]=false;}
+				  if(row[column]==1){allowed[3,column]=true;}else{allowed[3,column]=false;}
 			  }
 			  
-			  cunt= new int[]{1 , 1, 1, 1, 1 , 1, 1, 1, 1, 1, 1};
-			  for (farts = 0; farts < 11; farts++)
+			  row= new int[]{1 , 1, 1, 1, 1 , 1, 1, 1, 1, 1, 1};
+			  for (column = 0; column < 11; column++)
 			  {
-				  if(cunt[farts]==1){allowed[4,farts]=true;}else{allowed[4,farts]=false;}
+				  if(row[column]==1){allowed[4,column]=true;}else{allowed[4,column]=false;}
 			  }
 			  
-			  cunt= new int[]{1 , 1, 1, 0, 1 , 1, 1, 1, 1, 1, 1};
-			  for (farts = 0; farts < 11; farts++)
+			  row= new int[]{1 , 1, 1, 0, 1 , 1, 1, 1, 1, 1, 1};
+			  for (column = 0; column < 11; column++)
 			  {
-				  if(cunt[farts]==1){allowed[5,farts]=true;}else{allowed[5,farts]=false;}
+				  if(row[column]==1){allowed[5,column]=true;}else{allowed[5,column]=false;}
 			  }
 			  
-			  cunt= new int[]{1 , 1, 1, 1, 1 , 1, 1, 1, 1, 1, 1};
-			  for (farts = 0; farts < 11; farts++)
+			  row= new int[]{1 , 1, 1, 1, 1 , 1, 1, 1, 1, 1, 1};
+			  for (column = 0; column < 11; column++)
 			  {
-				  if(cunt[farts]==1){allowed[6,farts]=true;}else{allowed[6,farts]=false;}
+				  if(row[column]==1){allowed[6,column]=true;}else{allowed[6,column]=false;}
 			  }
 			  
-			  cunt= new int[]{0 , 1, 1, 0, 1 , 0, 1, 1, 1, 1, 0};
-			  for (farts = 0; farts < 11; farts++)
+			  row= new int[]{0 , 1, 1, 0, 1 , 0, 1, 1, 1, 1, 0};
+			  for (column = 0; column < 11; column++)
 			  {
-				  if(cunt[farts]==1){allowed[7,farts]=true;}else{allowed[7,farts]=false;}
+				  if(row[column]==1){allowed[7,column]=true;}else{allowed[7,column]=false;}
 			  }
 			  
 			  // Type 8 may only play dance 1.
-			  cunt= new int[]{0 , 1, 0, 0, 0 , 0, 0, 0, 0, 0, 0};
-			  for (farts = 0; farts < 11; farts++)
+			  row= new int[]{0 , 1, 0, 0, 0 , 0, 0, 0, 0, 0, 0};
+			  for (column = 0; column < 11; column++)
 			  {
-				  if(cunt[farts]==1){allowed[8,farts]=true;}else{allowed[8,farts]=false;}
+				  if(row[column]==1){allowed[8,column]=true;}else{allowed[8,column]=false;}
 			  }
 			  
-			  cunt= new int[]{0 , 1, 1, 1, 1 , 1, 1, 1, 0, 1, 1};
-			  for (farts = 0; farts < 11; farts++)
+			  row= new int[]{0 , 1, 1, 1, 1 , 1, 1, 1, 0, 1, 1};
+			  for (column = 0; column < 11; column++)
 			  {
-				  if(cunt[farts]==1){allowed[9,farts]=true;}else{allowed[9,farts]=false;}
+				  if(row[column]==1){allowed[9,column]=true;}else{allowed[9,column]=false;}
 			  }
 			  
-			  cunt= new int[]{1 , 1, 1, 1, 1 , 1, 1, 1, 1, 1, 1};
-			  for (farts = 0; farts < 11; farts++)
+			  row= new int[]{1 , 1, 1, 1, 1 , 1, 1, 1, 1, 1, 1};
+			  for (column = 0; column < 11; column++)
 			  {
-				  if(cunt[farts]==1){allowed[10,farts]=true;}else{allowed[10,farts]=false;}
+				  if(row[column]==1){allowed[10,column]=true;}else{allowed[10,column]=false;}
 			  }
 			  
-			  cunt= new int[]{1 , 1, 1, 1, 1 , 1, 1, 1, 1, 1, 1};
-			  for (farts = 0; farts < 11; farts++)
+			  row= new int[]{1 , 1, 1, 1, 1 , 1, 1, 1, 1, 1, 1};
+			  for (column = 0; column < 11; column++)
 			  {
-				  if(cunt[farts]==1){allowed[11,farts]=true;}else{allowed[11,farts]=false;}
+				  if(row[column]==1){allowed[11,column]=true;}else{allowed[11,column]=false;}
 			  }
 			
 	}
@@ -202,7 +202,7 @@ public class animalScript : MonoBehaviour{
 				// look for an allowed dance; if none is found, dance 1 is used. mytype must be
 				// 0-11 or the lookup throws.
 				next = Random.Range(0 , 11);
-				for (asshole = 0; asshole < 10; asshole++)
+				for (reroll = 0; reroll < 10; reroll++)
 			  	{
 					if(!allowed[mytype,next]){next = Random.Range(0 , 11);}
 			  	}
