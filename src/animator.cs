@@ -105,9 +105,8 @@ private float constanta;
 			// many times before turning.
 			kudd +=constant;
 			float spinner = 85*Mathf.Sin(kudd);
-			float tmp = spinner;
 			Vector3 temp = transform.localPosition;
-			temp.x=tmp;
+			temp.x=spinner;
 			transform.localPosition=temp;
 			if(kudd>180 || kudd<-180){constant*=-1;}
 		}else if(sw1==4){
@@ -131,9 +130,8 @@ private float constanta;
 		}else if(sw1==5){
 			kudd +=constant;
 			float spinner = 40*Mathf.Cos(kudd);
-			float tmp = spinner;
 			Vector3 temp = transform.localPosition;
-			temp.y=tmp;
+			temp.y=spinner;
 			transform.localPosition=temp;
 			if(kudd>180 || kudd<-180){constant*=-1;}
 		}
