@@ -8,8 +8,7 @@ public class beam1 : MonoBehaviour{
 	public virtual void Update(){
 	  // The int overload gives 0 or 1, so each frame flips at random.
 	  a = Random.Range(0,2);
-	  int sw1 = a;
-		  if(sw1==0){
+		  if(a==0){
 			  // Gives -2 to 1. A 0 collapses the beam for that frame, and negatives mirror it.
 			  int tmp2 = Random.Range(-2,2);
 			  Vector3 temp2 = transform.localScale;
@@ -20,7 +19,7 @@ public class beam1 : MonoBehaviour{
 		  // Writes the raw quaternion z component, not an angle in degrees.
 		  temp.z=tmp;
 		  transform.rotation=temp;
-		  }else if(sw1==1){
+		  }else if(a==1){
 		  int tmp2 = Random.Range(-2,2);
 			  Vector3 temp2 = transform.localScale;
 			  temp2.y=tmp2;

@@ -9,8 +9,7 @@ public class beam2 : MonoBehaviour{
 	  // Same flicker as beam1, but on x scale. The int range gives -2 to 1, where 0 hides and
 	  // negatives mirror.
 	  a = Random.Range(0,2);
-	  int sw1 = a;
-		  if(sw1==0){
+		  if(a==0){
 			  		  int tmp2 = Random.Range(-2,2);
 			  Vector3 temp2 = transform.localScale;
 			  temp2.x=tmp2;
@@ -19,7 +18,7 @@ public class beam2 : MonoBehaviour{
 		  Quaternion temp = transform.rotation;
 		  temp.z=tmp;
 		  transform.rotation=temp;
-		  }else if(sw1==1){
+		  }else if(a==1){
 			  		  int tmp2 = Random.Range(-2,2);
 			  Vector3 temp2 = transform.localScale;
 			  temp2.x=tmp2;

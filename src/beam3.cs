@@ -9,13 +9,12 @@ public class beam3 : MonoBehaviour{
 	  // This beam only flips at random each frame and never changes scale. The 180 is a raw
 	  // quaternion component.
 	  a = Random.Range(0,2);
-	  int sw1 = a;
-		  if(sw1==0){
+		  if(a==0){
 		  int tmp = 180;
 		  Quaternion temp = transform.rotation;
 		  temp.z=tmp;
 		  transform.rotation=temp;
-		  }else if(sw1==1){
+		  }else if(a==1){
 		  int tmp = 0;
 		  Quaternion temp = transform.rotation;
 		  temp.z=tmp;
