@@ -18,13 +18,11 @@ public class rotationscript : MonoBehaviour
             transform.Rotate(0, 0, -6);
             // Grows 4% per frame while spinning 6 degrees: from scale 1 it passes 60 after about
             // 105 frames (1.04^105 ≈ 61.6).
-            float num = transform.localScale.x * 1.04f;
             Vector3 localScale = transform.localScale;
-            localScale.x = num;
+            localScale.x = transform.localScale.x * 1.04f;
             transform.localScale = localScale;
-            float single = transform.localScale.y * 1.04f;
             Vector3 vector3 = transform.localScale;
-            vector3.y = single;
+            vector3.y = transform.localScale.y * 1.04f;
             transform.localScale = vector3;
         }
     }
